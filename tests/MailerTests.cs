@@ -64,6 +64,9 @@ public class MailerTests : IDisposable
         return dir + "/control.txt";
     }
 
+    string[] ControlLines(int count) =>
+        new[] { "127.0.0.1", port.ToString(), "sender@mailer.example", "secret", "Jan Novák", "Předmět zprávy", "eva@mailer.example", dir + "/body.txt", dir + "/report.txt" }.Take(count).ToArray();
+
     string[] Mails() => Directory.Exists(dir + "/maildir/new") ? Directory.GetFiles(dir + "/maildir/new") : new string[0];
 
     [Theory]
@@ -73,8 +76,7 @@ public class MailerTests : IDisposable
     {
         File.WriteAllText(dir + "/body.txt", "Žluťoučký kůň", Cp1250);
         File.WriteAllText(dir + "/report.txt", "attached");
-        var lines = new[] { "127.0.0.1", port.ToString(), "sender@mailer.example", "secret", "Jan Novák", "Předmět zprávy", "eva@mailer.example", dir + "/body.txt", dir + "/report.txt" };
-        StartProgram(WriteControlFile(withAttachment ? lines : lines.Take(8).ToArray()));
+        StartProgram(WriteControlFile(ControlLines(withAttachment ? 9 : 8)));
 
         Assert.True(program.WaitForExit(60000), "the program hangs");
         var mail = Assert.Single(Mails());
@@ -87,7 +89,7 @@ public class MailerTests : IDisposable
     [InlineData(true)]
     public void MissingOrShortControlFileIsToldInABoxAndSendsNothing(bool exists)
     {
-        StartProgram(exists ? WriteControlFile("127.0.0.1", port.ToString(), "sender@mailer.example", "secret", "Jan Novák", "Předmět", "eva@mailer.example") : dir + "/none.txt");
+        StartProgram(exists ? WriteControlFile(ControlLines(7)) : dir + "/none.txt");
 
         var box = "";
         var deadline = DateTime.Now.AddSeconds(30);
