@@ -344,7 +344,7 @@ namespace dorsanor
 
         static bool GetParams()
         {
-            string arguments = global::Microsoft.VisualBasic.Interaction.Command();
+            string[] arguments = global::System.Linq.Enumerable.ToArray(global::dorsanor.My.MyProject.Application.CommandLineArgs);
             if (((arguments.Length == 3) | (arguments.Length == 4)))
             {
                 g_Header = global::Microsoft.VisualBasic.CompilerServices.Conversions.ToString(arguments[0]);
@@ -425,7 +425,7 @@ namespace dorsanor
 
         bool GetParams()
         {
-            string configurationFileName = global::Microsoft.VisualBasic.Interaction.Command();
+            string configurationFileName = global::Microsoft.VisualBasic.Interaction.Command().Trim('"');
             if (global::System.IO.File.Exists(configurationFileName) == false)
             {
                 global::System.Windows.Forms.MessageBox.Show("Není řídící soubor pro odeslání!", "PelvoVex-Email", global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Hand);
