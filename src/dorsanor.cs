@@ -336,8 +336,7 @@ namespace dorsanor
             catch (global::System.Exception ex)
             {
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-                var ex1 = ex;
-                global::System.Windows.Forms.MessageBox.Show(ex1.Message);
+                global::System.Windows.Forms.MessageBox.Show(ex.Message);
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
             }
         }
@@ -496,8 +495,7 @@ namespace dorsanor
             catch (global::System.Exception ex)
             {
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-                var ex1 = ex;
-                global::System.Windows.Forms.MessageBox.Show(ex1.Message);
+                global::System.Windows.Forms.MessageBox.Show(ex.Message);
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
             }
 
