@@ -346,12 +346,12 @@ namespace dorsanor
             string[] arguments = global::System.Linq.Enumerable.ToArray(global::dorsanor.My.MyProject.Application.CommandLineArgs);
             if (((arguments.Length == 3) | (arguments.Length == 4)))
             {
-                g_Header = global::Microsoft.VisualBasic.CompilerServices.Conversions.ToString(arguments[0]);
-                g_Address = global::Microsoft.VisualBasic.CompilerServices.Conversions.ToString(arguments[1]);
-                g_BodyText = global::Microsoft.VisualBasic.CompilerServices.Conversions.ToString(arguments[2]);
+                g_Header = arguments[0];
+                g_Address = arguments[1];
+                g_BodyText = arguments[2];
                 if ((arguments.Length == 4))
                 {
-                    g_Attachement = global::Microsoft.VisualBasic.CompilerServices.Conversions.ToString(arguments[3]);
+                    g_Attachement = arguments[3];
                 }
                 else
                 {
